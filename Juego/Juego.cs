@@ -43,7 +43,9 @@ public static class Juego {
 			var cubo=Prefab(Cuerpo(i==5?"CuboDoble1":"Cubo"+(i+1),0,0,1+i%3,1+i/3));
 			cubo.tag="CuboPrevisio";cubo.renderer.enabled=false;
 			var c=cubo.AddComponent<Cubos>();
-			c.MaxYDown=-4;c.MaxYUp=4;c.Impacto=Clips("Impacto",4);c.ImpactoAlAgua=Clips("ImpactoAlAgua",2);
+			// With the fixed 0.02 s step a timer of 0.1 stops at exactly 0, where a block neither
+			// shows as placed for landing (tiempo<0) nor keeps placing; 0.11 ends below 0.
+			c.tiempo=0.11f;c.MaxYDown=-4;c.MaxYUp=4;c.Impacto=Clips("Impacto",4);c.ImpactoAlAgua=Clips("ImpactoAlAgua",2);
 			c.ParticulasBoxeras=boxeras;c.ParticulasAgueras=agueras;
 			instanciadora.Cubos[i]=cubo;
 		}
