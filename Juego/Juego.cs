@@ -7,13 +7,13 @@ using UnityEngine;
 
 public static class Juego {
 	public static void Main(){
-		CultureInfo.CurrentCulture=CultureInfo.InvariantCulture;
 		Preparar();
 		string linea;
 		while (!Host.quit&&(linea=Console.ReadLine())!=null){Console.WriteLine(Orden(linea));}
 	}
 
 	public static void Preparar(){
+		CultureInfo.CurrentCulture=CultureInfo.InvariantCulture;
 		Host.levels[0]=Menu;Host.levels[1]=Partida;Host.quit=false;Host.sounds.Clear();Host.LoadLevel(0);
 	}
 
