@@ -38,7 +38,6 @@ namespace UnityEngine {
 		public bool activeSelf=true;
 		internal List<Component> components=new List<Component>();
 		public GameObject(string name){this.name=name;AddComponent<Transform>();Host.scene.Add(this);}
-		public GameObject gameObject{get{return this;}}
 		public Transform transform{get{return GetComponent<Transform>();}}
 		public Renderer renderer{get{return GetComponent<Renderer>();}}
 		public Rigidbody rigidbody{get{return GetComponent<Rigidbody>();}}
