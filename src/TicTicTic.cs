@@ -9,11 +9,10 @@ public class TicTicTic : MonoBehaviour {
 	private bool Juan3=false;
 	public GUIStyle Estilo;
 	public float Tiempo=03;
+	// The countdown runs once a frame; OnGUI can run several times a frame, so it only reads it.
+	void Update(){Tiempo-=Time.deltaTime;}
 	void OnGUI(){
  		if (Input.GetKeyDown(KeyCode.Escape)){Application.Quit();}
-		// This runs per OnGUI call, which can happen several times a frame, so the countdown can
-		// run faster than real time.
-		Tiempo-=Time.deltaTime;
 		// When time runs out the game objects are enabled and the countdown removes itself.
 		if (Tiempo<0){Cumulo.SetActive(true);Destroy(gameObject);}
 		else{if(Tiempo<1){GUI.Label(new Rect(0,0,Screen.width,Screen.height),"1",Estilo);
