@@ -5,7 +5,7 @@ public class CamaraMenu : MonoBehaviour {
 	public GUIStyle Instrucciones;
 	public GameObject Cubo;
 	int opc=1;
-	float Tiempo=00;
+	float Tiempo=0;
 	// Use this for initialization
 	void Start () {
 		

@@ -6,7 +6,7 @@ public class JugadorEsferaEuskal : MonoBehaviour {
 	public GameObject Fuego;
 	public AudioClip ExplosionClip;
 	public bool Muerto;
-	public float MaxYUp=08;
+	public float MaxYUp=8;
 	public float MaxYDown=-5;
 	public float MaxXUp=10f;
 	public float MaxXDown=-10;

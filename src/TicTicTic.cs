@@ -8,7 +8,7 @@ public class TicTicTic : MonoBehaviour {
 	private bool Juan2=false;
 	private bool Juan3=false;
 	public GUIStyle Estilo;
-	public float Tiempo=03;
+	public float Tiempo=3;
 	// The countdown runs once a frame; OnGUI can run several times a frame, so it only reads it.
 	void Update(){Tiempo-=Time.deltaTime;}
 	void OnGUI(){
